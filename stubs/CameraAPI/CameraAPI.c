@@ -77,13 +77,15 @@ static void deliverFrame(FrameCallback callback)
     free(frame);
 }
 
-static int findProperty(int id)
+/* Sets *index to the property with the id; answers why not where it can't be had. */
+static int findProperty(int id, int *index)
 {
-    int i;
-    for (i = 0; i < PROPERTY_COUNT; i++)
-        if (properties[i].id == id)
-            return i;
-    return -1;
+    if (!connected)
+        return ErrNotConnected;
+    for (*index = 0; *index < PROPERTY_COUNT; (*index)++)
+        if (properties[*index].id == id)
+            return Success;
+    return ErrUnsupported;
 }
 
 int camInit(void *hWnd, const char *iniFile, const char *profile)
@@ -180,38 +182,34 @@ int camSnapPictureWithText(const char *filename, int jpgQuality, const char *cap
 
 int camGetPropertyRange(int prop, int *pMin, int *pMax, int *pStep, int *pDefault, int *pCapsFlags)
 {
-    int i = findProperty(prop);
-    if (!connected)
-        return ErrNotConnected;
-    if (i < 0)
-        return ErrUnsupported;
-    *pMin = properties[i].min;
-    *pMax = properties[i].max;
-    *pStep = properties[i].step;
-    *pDefault = properties[i].def;
-    *pCapsFlags = properties[i].caps;
-    return Success;
+    int i, result = findProperty(prop, &i);
+    if (result == Success)
+    {
+        *pMin = properties[i].min;
+        *pMax = properties[i].max;
+        *pStep = properties[i].step;
+        *pDefault = properties[i].def;
+        *pCapsFlags = properties[i].caps;
+    }
+    return result;
 }
 
 int camGetProperty(int prop, int *pValue, int *pFlags)
 {
-    int i = findProperty(prop);
-    if (!connected)
-        return ErrNotConnected;
-    if (i < 0)
-        return ErrUnsupported;
-    *pValue = properties[i].value;
-    *pFlags = properties[i].mode;
-    return Success;
+    int i, result = findProperty(prop, &i);
+    if (result == Success)
+    {
+        *pValue = properties[i].value;
+        *pFlags = properties[i].mode;
+    }
+    return result;
 }
 
 int camSetProperty(int prop, int value, int flags)
 {
-    int i = findProperty(prop);
-    if (!connected)
-        return ErrNotConnected;
-    if (i < 0)
-        return ErrUnsupported;
+    int i, result = findProperty(prop, &i);
+    if (result != Success)
+        return result;
     if (value < properties[i].min || value > properties[i].max)
         return ErrParameter;
     properties[i].value = value;
