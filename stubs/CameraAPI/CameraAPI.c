@@ -146,7 +146,8 @@ int camGetCameraID(int64_t *pCameraID)
     return Success;
 }
 
-static int snap(const char *filename, const char *text)
+/* Writes the picture as one text line: the quality, the selected size and what follows them. */
+static int snap(const char *filename, int jpgQuality, const char *more)
 {
     FILE *f;
 
@@ -155,7 +156,8 @@ static int snap(const char *filename, const char *text)
     f = fopen(filename, "w");
     if (f == NULL)
         return ErrParameter;
-    fprintf(f, "%s\n", text);
+    fprintf(f, "quality=%d size=%dx%d%s\n", jpgQuality,
+        resolutions[resolution].width, resolutions[resolution].height, more);
     fclose(f);
     deliverFrame(stillImageCallback);
     return Success;
@@ -163,10 +165,7 @@ static int snap(const char *filename, const char *text)
 
 int camSnapPicture(const char *filename, int jpgQuality)
 {
-    char text[128];
-    snprintf(text, sizeof text, "quality=%d size=%dx%d", jpgQuality,
-        resolutions[resolution].width, resolutions[resolution].height);
-    return snap(filename, text);
+    return snap(filename, jpgQuality, "");
 }
 
 int camSnapPictureWithText(const char *filename, int jpgQuality, const char *caption, int length,
@@ -174,10 +173,9 @@ int camSnapPictureWithText(const char *filename, int jpgQuality, const char *cap
 {
     char text[1024];
     (void)font;
-    snprintf(text, sizeof text, "quality=%d size=%dx%d caption=%s length=%d location=%d color=%08x",
-        jpgQuality, resolutions[resolution].width, resolutions[resolution].height,
+    snprintf(text, sizeof text, " caption=%s length=%d location=%d color=%08x",
         caption, length, location, (unsigned)color);
-    return snap(filename, text);
+    return snap(filename, jpgQuality, text);
 }
 
 int camGetPropertyRange(int prop, int *pMin, int *pMax, int *pStep, int *pDefault, int *pCapsFlags)
