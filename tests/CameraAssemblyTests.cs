@@ -66,11 +66,11 @@ namespace MiveRix.Embedded.Camera.Tests
             Connect();
             long len = 0;
             int height = 0, width = 0, stride = 0;
-            CameraAssembly.PreviewCallback callback = (data, l, h, w, s) => { len = l; height = h; width = w; stride = s; };
-            camera.RegisterPreviewCallback(callback);
+            camera.RegisterPreviewCallback((data, l, h, w, s) => { len = l; height = h; width = w; stride = s; });
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             camera.StartPreview();
             camera.StopPreview();
-            GC.KeepAlive(callback);
 
             Assert.Equal(new long[] { 480, 640, 1280, 1280 * 480 }, new long[] { height, width, stride, len });
         }
@@ -80,11 +80,11 @@ namespace MiveRix.Embedded.Camera.Tests
         {
             Connect();
             long len = 0;
-            CameraAssembly.StillImageCallback callback = (data, l, h, w, s) => len = l;
-            camera.RegisterStillImageCallback(callback);
+            camera.RegisterStillImageCallback((data, l, h, w, s) => len = l);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             string file = Path.Combine(folder, "picture.jpg");
             camera.SnapPicture(file, JPGQuality.High);
-            GC.KeepAlive(callback);
 
             Assert.Equal("quality=2 size=640x480", File.ReadAllText(file).Trim());
             Assert.Equal(1280 * 480, len);

@@ -480,6 +480,9 @@ namespace MiveRix.Embedded.Camera
         #region Private Fields
 
         private CameraEventArgs CameraData;
+        // The registered callbacks, held so that they are not collected while the driver keeps their pointers.
+        private PreviewCallback previewCallback;
+        private StillImageCallback stillImageCallback;
         #endregion
 
         public class RGBColor
@@ -650,11 +653,12 @@ namespace MiveRix.Embedded.Camera
         public delegate void PreviewCallback(IntPtr pData, long len, int height, int width, int stride);
         
         /// <summary>
-        /// Each call passes a new function pointer. The caller owns the delegate's lifetime, as
-        /// noted on camRegisterPreviewCallback.
+        /// Each call passes a new function pointer. The delegate is kept in a field for as long as
+        /// this object lives, as noted on camRegisterPreviewCallback.
         /// </summary>
         public void RegisterPreviewCallback(PreviewCallback callback)
         {
+            this.previewCallback = callback;
             IntPtr fnPtr = Marshal.GetFunctionPointerForDelegate(callback);
 
             CameraAPIResult result = CameraOps.camRegisterPreviewCallback(fnPtr);
@@ -668,6 +672,7 @@ namespace MiveRix.Embedded.Camera
         public delegate void StillImageCallback(IntPtr pData, long len, int height, int width, int stride);
         public void RegisterStillImageCallback(StillImageCallback callback)
         {
+            this.stillImageCallback = callback;
             IntPtr fnPtr = Marshal.GetFunctionPointerForDelegate(callback);
 
             CameraAPIResult result = CameraOps.camRegisterStillImageCallback(fnPtr);
