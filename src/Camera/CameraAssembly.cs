@@ -553,9 +553,9 @@ namespace MiveRix.Embedded.Camera
             }
         }
 
-        public void GetCameraID(out long count)
+        public void GetCameraID(out long cameraID)
         {
-            CameraAPIResult result = CameraOps.camGetCameraID(out count);
+            CameraAPIResult result = CameraOps.camGetCameraID(out cameraID);
             if (result != CameraAPIResult.Success)
             {
                 throw new CameraException(result);
