@@ -15,10 +15,6 @@ namespace MiveRix.Embedded.Example
         {
             string file = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "camera.exm");
             string profile = args.Length > 1 ? args[1] : "Default";
-            CameraAssembly.PreviewCallback preview = delegate(IntPtr data, long len, int height, int width, int stride)
-            {
-                Console.WriteLine("Preview frame: {0}x{1}, stride {2}, {3} bytes", width, height, stride, len);
-            };
 
             using (CameraAssembly camera = new CameraAssembly())
             {
@@ -46,7 +42,10 @@ namespace MiveRix.Embedded.Example
                     camera.GetProperty(CameraProperty.Brightness, out value, out flags);
                     Console.WriteLine("Brightness set to {0} ({1})", value, (PropertyMode)flags);
 
-                    camera.RegisterPreviewCallback(preview);
+                    camera.RegisterPreviewCallback(delegate(IntPtr data, long len, int height, int width, int stride)
+                    {
+                        Console.WriteLine("Preview frame: {0}x{1}, stride {2}, {3} bytes", width, height, stride, len);
+                    });
                     camera.StartPreview();
                     camera.StopPreview();
 
@@ -65,7 +64,6 @@ namespace MiveRix.Embedded.Example
                     return 1;
                 }
             }
-            GC.KeepAlive(preview);
             return 0;
         }
     }

@@ -129,10 +129,8 @@ namespace MiveRix.Embedded.Camera.Tests
 
             camera.SetResolution(1);
             int frameHeight = 0, frameWidth = 0;
-            CameraAssembly.PreviewCallback callback = (data, l, h, w, s) => { frameHeight = h; frameWidth = w; };
-            camera.RegisterPreviewCallback(callback);
+            camera.RegisterPreviewCallback((data, l, h, w, s) => { frameHeight = h; frameWidth = w; });
             camera.StartPreview();
-            GC.KeepAlive(callback);
             Assert.Equal(new[] { 960, 1280 }, new[] { frameHeight, frameWidth });
 
             AssertFails(CameraAPIResult.ErrParameter, () => camera.SetResolution((uint)count));
